@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using System.Web;
+
+namespace FINAL_EAD_PEOJECT.Models.Admins
+{
+    public interface IAdminData
+    {
+        void Admin_passwordSet(login lg);
+        void Admin_Register(Admin ad);
+        void afterEdit(ClientRequest req);
+        List<ClientRequest> ClientAppionment();
+        void after_editing(Doctor_Data doc);
+        List<Doctor_Data> Doc_View();
+        ClientRequest EditRequest(int req);
+        Doctor_Data doc_edit(int id);
+        bool login(login lg);
+        void remove_user(int id);
+        void removeApp(int id);
+        void doc_remove(int id);
+        void after_Editing(User_Data u);
+        User_Data user_edit(int id);
+        List<User_Data> user_view();
+        bool CheckUserName(string username); 
+    }
+}
