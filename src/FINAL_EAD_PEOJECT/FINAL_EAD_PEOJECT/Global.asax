@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="FINAL_EAD_PEOJECT.MvcApplication" Language="C#" %>

@@ -1,0 +1,7 @@
+namespace FINAL_EAD_PEOJECT.Models
+{
+    public partial class Admin
+    {
+        public int Id { get; set; }
+    }
+}
