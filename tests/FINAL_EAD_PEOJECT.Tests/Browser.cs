@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Http;
 using System.Text;
@@ -56,12 +57,40 @@ namespace FINAL_EAD_PEOJECT.Tests
             return doctor;
         }
 
+        // The first admin signs up once; only an admin may sign up the next ones.
+        private static readonly Lazy<string> firstAdmin = new Lazy<string>(() =>
+        {
+            string name = NewName();
+            var admin = new Browser();
+            admin.Post("/LogIn/Admin_Register", "");
+            admin.Post("/LogIn/Admin_passwordSet", $"UserName={name}&password=pw");
+            return name;
+        });
+
         public static Browser Admin()
         {
             var admin = new Browser();
-            admin.Post("/LogIn/Admin_Register", "");
-            admin.Post("/LogIn/Admin_passwordSet", $"UserName={NewName()}&password=pw");
+            admin.Post("/LogIn/login", $"username={firstAdmin.Value}&password=pw");
             return admin;
+        }
+
+        // The anti-forgery field of the page's first form, to post with it.
+        public static string Token(string page)
+        {
+            string token = Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]*)\"").Groups[1].Value;
+            return "__RequestVerificationToken=" + Uri.EscapeDataString(token);
+        }
+
+        // What the sqlite3 command prints for the query on the program's database (DATABASE names its file).
+        public static string Query(string sql)
+        {
+            var start = new ProcessStartInfo("sqlite3") { RedirectStandardOutput = true };
+            start.ArgumentList.Add(Environment.GetEnvironmentVariable("DATABASE"));
+            start.ArgumentList.Add(sql);
+            using (Process sqlite = Process.Start(start))
+            {
+                return sqlite.StandardOutput.ReadToEnd().Trim();
+            }
         }
     }
 }

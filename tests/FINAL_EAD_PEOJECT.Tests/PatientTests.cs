@@ -6,12 +6,6 @@ namespace FINAL_EAD_PEOJECT.Tests
     {
         private readonly string name = Browser.NewName();
 
-        public PatientTests()
-        {
-            // A doctor of the patient's disease, so that the admin's allotment finds one for everyone.
-            Browser.Doctor(Browser.NewName(), name);
-        }
-
         [Fact]
         public void PatientAsksForAnAppointmentAndRegisters()
         {
@@ -19,6 +13,7 @@ namespace FINAL_EAD_PEOJECT.Tests
             Assert.Equal("false", new Browser().Get("/User_Register/CheckUserName?UserName=" + name));
             string page = Browser.Patient(name, name).Get("/Patient/ViewAppionments");
             Assert.Equal("true", new Browser().Get("/User_Register/CheckUserName?UserName=" + name));
+            Assert.NotEqual("pw", Browser.Query($"select password from User_Register where username = '{name}'"));
             Assert.Contains($"<td>{name}</td>", page);
             Assert.Contains("<td>none yet</td>", page);
             Assert.Contains("<th>Status</th><td>0</td>", page);

@@ -34,6 +34,7 @@ namespace FINAL_EAD_PEOJECT.Controllers
             return View(req);
         }
         [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Afterediting(ClientRequest req)
         {
             if ((string)Session["user"] != "u")
@@ -44,6 +45,8 @@ namespace FINAL_EAD_PEOJECT.Controllers
             ad.afterEdit(req);
             return RedirectToAction("ClientAppionment");
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult remove(int id)
         {
             if ((string)Session["user"] != "u")
@@ -91,6 +94,8 @@ namespace FINAL_EAD_PEOJECT.Controllers
             List<User_Data> list = ad.user_view();
             return View(list);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult removeDoctor(int id)
         {
             if ((string)Session["user"] != "u")
@@ -100,6 +105,8 @@ namespace FINAL_EAD_PEOJECT.Controllers
             ad.doc_remove(id);
             return RedirectToAction("ViewDoctors");
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult removeUser(int id)
         {
             if ((string)Session["user"] != "u")
@@ -119,6 +126,8 @@ namespace FINAL_EAD_PEOJECT.Controllers
            Session["edit_doc"] = doc.Doc_Id;
             return View(doc);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult After_EditDoctor(Doctor_Data doc)
         {
             if ((string)Session["user"] != "u")
@@ -139,6 +148,8 @@ namespace FINAL_EAD_PEOJECT.Controllers
             Session["edit_pat"] = us.User_Id;
             return View(us);
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult After_EditUser(User_Data user)
         {
             if ((string)Session["user"] != "u")

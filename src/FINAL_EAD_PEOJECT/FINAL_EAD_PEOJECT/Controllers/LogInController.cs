@@ -35,11 +35,19 @@ namespace FINAL_EAD_PEOJECT.Controllers
         }
         public  ActionResult Admin_Register()
         {
+            if ((string)Session["user"] != "u" && Iad.AdminExists())
+            {
+                return RedirectToAction("../Patient/index");
+            }
             return View();
         }
         [HttpPost]
         public ActionResult Admin_Register(Admin ad)
         {
+            if ((string)Session["user"] != "u" && Iad.AdminExists())
+            {
+                return RedirectToAction("../Patient/index");
+            }
             
             this.Iad.Admin_Register(ad);
             Session["idr"] = ad.Id;
@@ -52,6 +60,10 @@ namespace FINAL_EAD_PEOJECT.Controllers
         [HttpPost]
         public ActionResult Admin_passwordSet(login lg)
         {
+            if ((string)Session["user"] != "u" && Iad.AdminExists())
+            {
+                return RedirectToAction("../Patient/index");
+            }
             lg.Admin_id = (int)Session["idr"];
             lg.username = Request["UserName"];
             this.Iad.Admin_passwordSet(lg);

@@ -27,10 +27,19 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
              return result;
         }
 
+        public bool AdminExists() // true once an admin has a login
+        {
+            using (DatabaseEntities11 obj = new DatabaseEntities11())
+            {
+                return obj.logins.Any();
+            }
+        }
+
         public void Admin_passwordSet(login lg) // method to  set password admin
         {
             using (DatabaseEntities11 obj = new DatabaseEntities11())
             {
+                lg.password = PasswordHash.Hash(lg.password);
                 obj.logins.Add(lg);
                 obj.SaveChanges();
             }
@@ -88,9 +97,10 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                     {
                         ClientRequest client = new ClientRequest();
                         string diease = patient_details[i].User_disease;
-                        Doctor_Data doc = obj.Doctor_Data.First(x => x.Doc_category == diease);
+                        Doctor_Data doc = obj.Doctor_Data.FirstOrDefault(x => x.Doc_category == diease);
                         Appionment app = obj.Appionments.Find(patient_details[i].User_Id);
-                        if (app.Appionment_status == "0")
+                        if (app == null) continue;
+                        if (doc != null && app.Appionment_status == "0")
                         {
                             doc.Doc_no_Of_Appionments += 1;
                             app.Date_Time = DateTime.Today.ToString();
@@ -214,7 +224,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
             using (DatabaseEntities11 obj = new DatabaseEntities11())
                 try
                 {
-                    login logindetails = obj.logins.First(x => x.password == lg.password && x.username == lg.username);
+                    login logindetails = obj.logins.Where(x => x.username == lg.username).ToList().First(x => PasswordHash.Verify(lg.password, x.password));
                     return true;
                 }
                 catch (Exception e)
@@ -234,7 +244,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                 try
                 {
                     User_Data user = obj.User_Data.Find(id);
-                    User_Register reguser = obj.User_Register.First(x => x.User_Id == id);
+                    User_Register reguser = obj.User_Register.FirstOrDefault(x => x.User_Id == id);
                     Appionment appionment = obj.Appionments.First(x => x.User_Id == id);
                     if (appionment.Doc_Id != null)
                     {
@@ -244,7 +254,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                         appionment.Date_Time = null;
 
                     }
-                    obj.User_Register.Remove(reguser);
+                    if (reguser != null) obj.User_Register.Remove(reguser);
                     obj.Appionments.Remove(appionment);
                     obj.User_Data.Remove(user);
                     obj.SaveChanges();
@@ -275,10 +285,10 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                     Appionment app = obj.Appionments.Find(id);
                     Doctor_Data doc = obj.Doctor_Data.Find(app.Doc_Id);
                     User_Data user = obj.User_Data.Find(app.User_Id);
-                    User_Register reguser = obj.User_Register.First(x => x.User_Id == user.User_Id);
-                    doc.Doc_no_Of_Appionments -= 1;
+                    User_Register reguser = obj.User_Register.FirstOrDefault(x => x.User_Id == user.User_Id);
+                    if (doc != null) doc.Doc_no_Of_Appionments -= 1;
                     obj.User_Data.Remove(user);
-                    obj.User_Register.Remove(reguser);
+                    if (reguser != null) obj.User_Register.Remove(reguser);
                     obj.Appionments.Remove(app);
                     obj.SaveChanges();
                 }
@@ -305,7 +315,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                 try
                 {
                     Doctor_Data doc = obj.Doctor_Data.Find(id);
-                    Doctor_Register docreg = obj.Doctor_Register.First(x => x.Doc_Id == doc.Doc_Id);
+                    Doctor_Register docreg = obj.Doctor_Register.FirstOrDefault(x => x.Doc_Id == doc.Doc_Id);
                     List<Appionment> lc = obj.Appionments.Where(x => x.Doc_Id == doc.Doc_Id).ToList();
                     for (int i = 0; i < lc.Count(); i++)
                     {
@@ -313,7 +323,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                         lc[i].Date_Time = null;
                         lc[i].Appionment_status = "0";
                     }
-                    obj.Doctor_Register.Remove(docreg);
+                    if (docreg != null) obj.Doctor_Register.Remove(docreg);
                     obj.Doctor_Data.Remove(doc);
                     obj.SaveChanges();
                 }

@@ -21,5 +21,6 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
         User_Data user_edit(int id);
         List<User_Data> user_view();
         bool CheckUserName(string username); 
+        bool AdminExists();
     }
 }

@@ -53,7 +53,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
                 try
                 {
 
-                    Doctor_Register doc = obj.Doctor_Register.First(m => m.username == lg.username && m.passsword == lg.passsword);
+                    Doctor_Register doc = obj.Doctor_Register.Where(m => m.username == lg.username).ToList().First(m => PasswordHash.Verify(lg.passsword, m.passsword));
 
                     return doc.Doc_Id.Value;
 
@@ -72,6 +72,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
             {
 
                 lg.Doc_Id = id;
+                lg.passsword = PasswordHash.Hash(lg.passsword);
                 obj.Doctor_Register.Add(lg);
                 obj.SaveChanges();
             }

@@ -94,6 +94,7 @@ namespace FINAL_EAD_PEOJECT.Models.Patient
         {
             using (DatabaseEntities11 obj = new DatabaseEntities11())
             {
+                u.password = PasswordHash.Hash(u.password);
                 obj.User_Register.Add(u);
 
                 obj.SaveChanges();
@@ -106,7 +107,7 @@ namespace FINAL_EAD_PEOJECT.Models.Patient
             using (DatabaseEntities11 obj = new DatabaseEntities11())
                 try
                 {
-                    User_Register us = obj.User_Register.First(x => x.username == user.username && x.password == user.password);
+                    User_Register us = obj.User_Register.Where(x => x.username == user.username).ToList().First(x => PasswordHash.Verify(user.password, x.password));
 
                     return us.User_Id.Value;
                 }

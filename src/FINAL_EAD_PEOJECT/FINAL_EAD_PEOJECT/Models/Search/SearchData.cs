@@ -38,6 +38,7 @@ namespace FINAL_EAD_PEOJECT.Models.Search
                     for (int i = 0; i < doctorList.Count; i++)
                     {
                         doctor doc1 = new doctor();
+                        doc1.Doc_Id = doctorList[i].Doc_Id;
                         doc1.Doc_category = doctorList[i].Doc_category;
                         doc1.Doc_email = doctorList[i].Doc_email;
                         doc1.Doc_name = doctorList[i].Doc_name;
