@@ -74,14 +74,6 @@ namespace FINAL_EAD_PEOJECT.Controllers
             {
                 return RedirectToAction("../Patient/index");
             }
-            if ((string)Session["user"] != "u")
-            {
-                return RedirectToAction("../Patient/index");
-            }
-            if ((string)Session["user"] != "u")
-            {
-                return RedirectToAction("../Patient/index");
-            }
             List<Doctor_Data> list =  ad.Doc_View();
             return View(list);
         }

@@ -26,7 +26,6 @@ namespace FINAL_EAD_PEOJECT.Controllers
             int a = idoc.Doctor_Registers1(lg);
             if (a  != 0)
             {
-                DatabaseEntities11 db = new DatabaseEntities11();
                 Doctor_Data dd  = db.Doctor_Data.Find(a);
                 Session["id4"] = dd.Doc_Id;
                 Session["user"] = "d";

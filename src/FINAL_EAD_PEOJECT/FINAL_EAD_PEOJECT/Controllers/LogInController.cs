@@ -24,8 +24,7 @@ namespace FINAL_EAD_PEOJECT.Controllers
         public ActionResult login(login lg)
         {
             
-            bool a =  Iad.login(lg);
-            if (a)
+            if (Iad.login(lg))
             {
                 Session["user"] = "u";
                 return RedirectToAction("../Admin/Admin_menu");

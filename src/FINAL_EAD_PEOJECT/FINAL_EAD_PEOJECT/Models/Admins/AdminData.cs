@@ -189,8 +189,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                 catch (Exception e)
 
                 {
-                    ClientRequest client = null;
-                    return client;
+                    return null;
 
                 }
 
@@ -208,8 +207,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                 }
                 catch (Exception e)
                 {
-                    Doctor_Data doc = null;
-                    return doc;
+                    return null;
                 }
 
             }
@@ -390,8 +388,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                 }
                 catch (Exception e)
                 {
-                    User_Data user = null;
-                    return user;
+                    return null;
 
                 }
 

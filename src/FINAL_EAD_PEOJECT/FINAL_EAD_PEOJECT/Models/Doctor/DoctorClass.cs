@@ -35,9 +35,6 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
         {
             using (DatabaseEntities11 obj = new DatabaseEntities11())
             {
-                Doctor_Register lg = new Doctor_Register();
-                lg.Doc_Id = d.Doc_Id;
-               
                 d.Doc_no_Of_Appionments = 0;
                 obj.Doctor_Data.Add(d);
                 obj.SaveChanges();
@@ -92,8 +89,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
                     {
                         ClientRequest client = new ClientRequest();
                         User_Data pat = obj.User_Data.Find(app[i].User_Id);
-                        Doctor_Data doc = obj.Doctor_Data.Find(id)
-;
+                        Doctor_Data doc = obj.Doctor_Data.Find(id);
                         client.app = app[i];
                         client.pat = pat;
                         client.doc = doc;
@@ -105,8 +101,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
                 }
                 catch (Exception e)
                 {
-                    List<ClientRequest> lc = null;
-                    return lc;
+                    return null;
                 }
 
 

@@ -60,8 +60,7 @@ namespace FINAL_EAD_PEOJECT.Models.Patient
                 }
                 catch (Exception e)
                 {
-                    ClientRequest client = null;
-                    return client;
+                    return null;
                 }
 
             }
@@ -74,8 +73,6 @@ namespace FINAL_EAD_PEOJECT.Models.Patient
 
             {
                 Appionment app = new Appionment();
-                User_Register reg = new User_Register();
-                reg.User_Id = u.User_Id;
                 app.User_Id = u.User_Id;
                 app.Appionment_status = "0";
                 app.Date_Time = "null";
