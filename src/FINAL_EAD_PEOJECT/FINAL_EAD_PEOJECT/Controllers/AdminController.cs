@@ -127,7 +127,7 @@ namespace FINAL_EAD_PEOJECT.Controllers
                 return RedirectToAction("../Patient/index");
             }
             doc.Doc_Id = (int)Session["edit_doc"];
-            ad.after_editing(doc);
+            ad.after_EditDoctor(doc);
             return RedirectToAction("ViewDoctors");
         }
         public ActionResult Edit_User(int id)
@@ -149,7 +149,7 @@ namespace FINAL_EAD_PEOJECT.Controllers
                 return RedirectToAction("../Patient/index");
             }
             user.User_Id = (int)Session["edit_pat"];
-            ad.after_Editing(user);
+            ad.after_EditUser(user);
             return RedirectToAction("UserView");
         }
         public ActionResult logout()

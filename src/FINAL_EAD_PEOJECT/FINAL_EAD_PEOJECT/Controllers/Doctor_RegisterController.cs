@@ -23,10 +23,10 @@ namespace FINAL_EAD_PEOJECT.Controllers
         public ActionResult Doctor_Register(Doctor_Register lg)
         {
             
-            int a = idoc.Doctor_Registers1(lg);
-            if (a  != 0)
+            int id = idoc.LogIn(lg);
+            if (id  != 0)
             {
-                Doctor_Data dd  = db.Doctor_Data.Find(a);
+                Doctor_Data dd  = db.Doctor_Data.Find(id);
                 Session["id4"] = dd.Doc_Id;
                 Session["user"] = "d";
                 Session["doc_name"] = dd.Doc_name;

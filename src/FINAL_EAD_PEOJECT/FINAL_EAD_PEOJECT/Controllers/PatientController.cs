@@ -57,17 +57,17 @@ namespace FINAL_EAD_PEOJECT.Controllers
             {
                 return RedirectToAction("index");
             }
-            int a;
+            int id;
             if(Session["id2"] != null)
             {
-                a = (int)Session["id2"];
+                id = (int)Session["id2"];
             }
             else
             {
-                a = (int)Session["id1"];
+                id = (int)Session["id1"];
             }
             
-           ClientRequest cl = ipat.ViewAppionmentss(a);
+           ClientRequest cl = ipat.ViewAppionmentss(id);
            
             return View(cl);
         }

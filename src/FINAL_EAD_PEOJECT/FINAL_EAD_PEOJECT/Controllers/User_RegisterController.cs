@@ -21,12 +21,12 @@ namespace FINAL_EAD_PEOJECT.Controllers
         [HttpPost]
         public ActionResult LogInUser(User_Register user)
         {
-            int a = ipat.LogIn(user);
+            int id = ipat.LogIn(user);
             
-            if (a != 0)
+            if (id != 0)
             {
                 DatabaseEntities11 db = new DatabaseEntities11();
-                User_Data u = db.User_Data.Find(a);
+                User_Data u = db.User_Data.Find(id);
                 Session["name"] = u.User_name;
                 Session["email"] = u.User_email;
                 Session["phone"] = u.User_phone;

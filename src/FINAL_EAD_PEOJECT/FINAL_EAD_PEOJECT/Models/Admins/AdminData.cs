@@ -96,8 +96,8 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
                     for (int i = 0; i < patient_details.Count; i++)
                     {
                         ClientRequest client = new ClientRequest();
-                        string diease = patient_details[i].User_disease;
-                        Doctor_Data doc = obj.Doctor_Data.FirstOrDefault(x => x.Doc_category == diease);
+                        string disease = patient_details[i].User_disease;
+                        Doctor_Data doc = obj.Doctor_Data.FirstOrDefault(x => x.Doc_category == disease);
                         Appionment app = obj.Appionments.Find(patient_details[i].User_Id);
                         if (app == null) continue;
                         if (doc != null && app.Appionment_status == "0")
@@ -129,7 +129,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
 
         }
 
-        public void after_editing(Doctor_Data d)     // to save  the doctor details after  doctor  edited
+        public void after_EditDoctor(Doctor_Data d)     // to save  the doctor details after  doctor  edited
 
         {
 
@@ -334,7 +334,7 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
 
 
 
-        public void after_Editing(User_Data u)    // to save the user details after user edit
+        public void after_EditUser(User_Data u)    // to save the user details after user edit
 
         {
             using (DatabaseEntities11 obj = new DatabaseEntities11())

@@ -9,15 +9,15 @@ namespace FINAL_EAD_PEOJECT.Models.Admins
         void Admin_Register(Admin ad);
         void afterEdit(ClientRequest req);
         List<ClientRequest> ClientAppionment();
-        void after_editing(Doctor_Data doc);
+        void after_EditDoctor(Doctor_Data doc);
         List<Doctor_Data> Doc_View();
-        ClientRequest EditRequest(int req);
+        ClientRequest EditRequest(int id);
         Doctor_Data doc_edit(int id);
         bool login(login lg);
         void remove_user(int id);
         void removeApp(int id);
         void doc_remove(int id);
-        void after_Editing(User_Data u);
+        void after_EditUser(User_Data u);
         User_Data user_edit(int id);
         List<User_Data> user_view();
         bool CheckUserName(string username); 

@@ -42,7 +42,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
             }
         }
 
-        public int Doctor_Registers1(Doctor_Register lg)  // login details
+        public int LogIn(Doctor_Register lg)  // login details
 
         {
 

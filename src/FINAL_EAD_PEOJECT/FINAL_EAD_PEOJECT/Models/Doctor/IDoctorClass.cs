@@ -8,7 +8,7 @@ namespace FINAL_EAD_PEOJECT.Models.Doctor
         void addDoctor(Doctor_Data doc);
         List<ClientRequest> ClientRequests(int id);
         void Doctor_PasswordRegister1(Doctor_Register lg, int id);
-        int Doctor_Registers1(Doctor_Register lg);
+        int LogIn(Doctor_Register lg);
         bool CheckUserName(string username);
     }
 }
