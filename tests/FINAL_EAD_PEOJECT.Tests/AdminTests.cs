@@ -11,19 +11,20 @@ namespace FINAL_EAD_PEOJECT.Tests
         [Fact]
         public void AdminSignsUpLogsOutAndIn()
         {
+            string second = Browser.NewName();
             Browser admin = Browser.Admin();
             var visitor = new Browser();
             Assert.Contains("<h2>Clinic</h2>", visitor.Get("/LogIn/Admin_Register"));
             Assert.Contains("<h2>Clinic</h2>", visitor.Post("/LogIn/Admin_Register", ""));
             Assert.Contains("data-check=\"/LogIn/CheckUserName\"", admin.Post("/LogIn/Admin_Register", ""));
-            Assert.Equal("false", admin.Get("/LogIn/CheckUserName?UserName=" + doctor));
-            Assert.Contains("<a href=\"/Admin/ClientAppionment\">", admin.Post("/LogIn/Admin_passwordSet", $"UserName={doctor}&password=pw"));
-            Assert.Equal("true", admin.Get("/LogIn/CheckUserName?UserName=" + doctor));
-            Assert.NotEqual("pw", Browser.Query($"select password from login where username = '{doctor}'"));
+            Assert.Equal("false", admin.Get("/LogIn/CheckUserName?UserName=" + second));
+            Assert.Contains("<a href=\"/Admin/ClientAppionment\">", admin.Post("/LogIn/Admin_passwordSet", $"UserName={second}&password=pw"));
+            Assert.Equal("true", admin.Get("/LogIn/CheckUserName?UserName=" + second));
+            Assert.NotEqual("pw", Browser.Query($"select password from login where username = '{second}'"));
             Assert.Contains("<h2>Admin login</h2>", admin.Get("/Admin/logout"));
             Assert.Contains("<h2>Clinic</h2>", admin.Get("/Admin/Admin_menu"));
-            Assert.Contains("<h2>Admin login</h2>", admin.Post("/LogIn/login", $"username={doctor}&password=wrong"));
-            Assert.Contains("<h2>Admin menu</h2>", admin.Post("/LogIn/login", $"username={doctor}&password=pw"));
+            Assert.Contains("<h2>Admin login</h2>", admin.Post("/LogIn/login", $"username={second}&password=wrong"));
+            Assert.Contains("<h2>Admin menu</h2>", admin.Post("/LogIn/login", $"username={second}&password=pw"));
         }
 
         [Fact]
